@@ -1,4 +1,4 @@
-// A stand-in for the platform's leaderboard service (Game Center or Google Play, not rebuilt): it says that the leaderboard was asked for.
+// A stand-in for Unity's Social API and the platform's leaderboard service behind it (Game Center or Google Play, not rebuilt): it says that the leaderboard was asked for.
 using System;
 
 namespace UnityEngine.SocialPlatforms
