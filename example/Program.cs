@@ -28,14 +28,14 @@ public class Player
 		Print();
 	}
 
-	public void Frame()
+	private void Frame()
 	{
 		game.Update();
 		GUI.drawn.Clear();
 		game.OnGUI();
 	}
 
-	public void Print()
+	private void Print()
 	{
 		Console.WriteLine("Score: " + game.score.text + "  YPS: " + game.YPS.text);
 		Console.WriteLine("  " + string.Join("  ", GUI.drawn));
