@@ -205,8 +205,6 @@ public class ClickerGame : MonoBehaviour
 	
 	public void OnGUI()
 	{
-		bool boell = true;
-		
 		if (GUILayout.Button("<color=white><size=35>Menu</size></color>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
 		{
 			if (!menum)
@@ -222,7 +220,7 @@ public class ClickerGame : MonoBehaviour
 			}
 		}
 		
-		if (menum == boell && GUILayout.Button("<b><color=white><size=25>Normal\nShop</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
+		if (menum && GUILayout.Button("<b><color=white><size=25>Normal\nShop</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
 		{
 			reset = false;
 			highscore = false;
@@ -233,7 +231,7 @@ public class ClickerGame : MonoBehaviour
 				buy = false;
 		}
 		
-		if (menum == boell && GUILayout.Button("<b><color=white><size=25>Expensive\nShop</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
+		if (menum && GUILayout.Button("<b><color=white><size=25>Expensive\nShop</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
 		{
 			reset = false;
 			highscore = false;
@@ -244,7 +242,7 @@ public class ClickerGame : MonoBehaviour
 				buy2 = false;
 		}
 		
-		if (menum == boell)
+		if (menum)
 		{
 			if (GUILayout.Button("<b><color=white><size=25>HighScore</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
 			{
@@ -276,7 +274,7 @@ public class ClickerGame : MonoBehaviour
 					reset = false;
 			}
 			
-			if (reset == boell)
+			if (reset)
 			{
 				GUI.Box(new Rect(Screen.width/2-200, Screen.height/2-100, 400, 300), "<b><color=white><size=40>Are you sure you\nwant to reset?</size></color></b>");
 				
@@ -308,20 +306,20 @@ public class ClickerGame : MonoBehaviour
 			}
 
 			
-			if (highscore == boell)
+			if (highscore)
 			{
 				GUI.Label(new Rect(Screen.width/2-200, Screen.height/2- -15 , 400, 0), string.Empty+highscore1, highs);
 					
 				GUI.Label(new Rect(Screen.width/2-200, Screen.height/2-50, 400, 0), "<b><color=black><size=60>Highscore: </size></color></b>", myStyle);
 			}
 			
-			if (lboard == boell)
+			if (lboard)
 			{
 				lboard = false;
 				Social.ShowLeaderboardUI();
 			}
 
-			if (buy == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-  -255,200,100), "<b><color=white><size=40>+500 YPS</size></color></b>"))
+			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-  -255,200,100), "<b><color=white><size=40>+500 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price6)
 				{
@@ -338,7 +336,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -155,200,100), "<b><color=white><size=40>+100 YPS</size></color></b>"))
+			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -155,200,100), "<b><color=white><size=40>+100 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price5)
 				{
@@ -355,7 +353,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -55,200,100), "<b><color=white><size=40>+50 YPS</size></color></b>"))
+			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -55,200,100), "<b><color=white><size=40>+50 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price4)
 				{
@@ -372,7 +370,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 			
-			if (buy == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-  -(-45),200,100), "<b><color=white><size=40>+10 YPS</size></color></b>"))
+			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-  -(-45),200,100), "<b><color=white><size=40>+10 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price3)
 				{
@@ -389,7 +387,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-145),200,100), "<b><color=white><size=40>+5 YPS</size></color></b>"))
+			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-145),200,100), "<b><color=white><size=40>+5 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price2)
 				{
@@ -406,7 +404,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy == boell)
+			if (buy)
 			{
 				if (GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-245),200,100), "<b><color=white><size=40>+1 YPS</size></color></b>"))
 				{
@@ -434,7 +432,7 @@ public class ClickerGame : MonoBehaviour
 				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -255,400,200), string.Empty+price6, style);
 			}
 
-			if (buy2 == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -255 ,200,100), "<b><color=white><size=30>+500000 YPS</size></color></b>"))
+			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -255 ,200,100), "<b><color=white><size=30>+500000 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price12)
 				{
@@ -451,7 +449,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy2 == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -155,200,100), "<b><color=white><size=30>+100000 YPS</size></color></b>"))
+			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -155,200,100), "<b><color=white><size=30>+100000 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price11)
 				{
@@ -468,7 +466,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy2 == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -55,200,100), "<b><color=white><size=30>+50000 YPS</size></color></b>"))
+			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -55,200,100), "<b><color=white><size=30>+50000 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price10)
 				{
@@ -485,7 +483,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 			
-			if (buy2 == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-  -(-45) ,200,100), "<b><color=white><size=30>+10000 YPS</size></color></b>"))
+			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-  -(-45) ,200,100), "<b><color=white><size=30>+10000 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price9)
 				{
@@ -502,7 +500,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy2 == boell && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-145) ,200,100), "<b><color=white><size=30>+5000 YPS</size></color></b>"))
+			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-145) ,200,100), "<b><color=white><size=30>+5000 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price8)
 				{
@@ -519,7 +517,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy2 == boell)
+			if (buy2)
 			{
 				if (GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-245),200,100), "<b><color=white><size=30>+1000 YPS</size></color></b>"))
 				{
