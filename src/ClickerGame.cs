@@ -35,7 +35,7 @@ public class ClickerGame : MonoBehaviour
 	public GUIStyle items;
 	public float timer = 1f;
 	public float difference = 1f;
-	private bool menum;
+	private bool menu;
 	private bool shop;
 	private bool reset;
 	private bool buy;
@@ -200,27 +200,27 @@ public class ClickerGame : MonoBehaviour
 		click++;
 		totalclicks++;
 		GetComponent<AudioSource>().Play();
-		menum = false;
+		menu = false;
 	}
 	
 	public void OnGUI()
 	{
 		if (GUILayout.Button("<color=white><size=35>Menu</size></color>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
 		{
-			if (!menum)
+			if (!menu)
 			{
-				menum = true;
+				menu = true;
 				shop = false;
 			}
 			else
 			{
-				menum = false;
+				menu = false;
 				buy = false;
 				reset = false;
 			}
 		}
 		
-		if (menum && GUILayout.Button("<b><color=white><size=25>Normal\nShop</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
+		if (menu && GUILayout.Button("<b><color=white><size=25>Normal\nShop</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
 		{
 			reset = false;
 			highscore = false;
@@ -231,7 +231,7 @@ public class ClickerGame : MonoBehaviour
 				buy = false;
 		}
 		
-		if (menum && GUILayout.Button("<b><color=white><size=25>Expensive\nShop</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
+		if (menu && GUILayout.Button("<b><color=white><size=25>Expensive\nShop</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
 		{
 			reset = false;
 			highscore = false;
@@ -242,7 +242,7 @@ public class ClickerGame : MonoBehaviour
 				buy2 = false;
 		}
 		
-		if (menum)
+		if (menu)
 		{
 			if (GUILayout.Button("<b><color=white><size=25>HighScore</size></color></b>", GUILayout.Width(340*difference), GUILayout.Height(160*difference)))
 			{
@@ -294,7 +294,7 @@ public class ClickerGame : MonoBehaviour
 					price10 = 50000000;
 					price11 = 120000000;
 					price12 = 600000000;
-					menum = false;
+					menu = false;
 					reset = false;
 					buy = false;
 				}
@@ -323,7 +323,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price6)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -340,7 +340,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price5)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -357,7 +357,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price4)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -374,7 +374,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price3)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -391,7 +391,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price2)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -410,7 +410,7 @@ public class ClickerGame : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("Yeets") < price)
 					{
-						menum = false;
+						menu = false;
 						reset = false;
 						highscore = false;
 					}
@@ -436,7 +436,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price12)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -453,7 +453,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price11)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -470,7 +470,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price10)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -487,7 +487,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price9)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -504,7 +504,7 @@ public class ClickerGame : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price8)
 				{
-					menum = false;
+					menu = false;
 					buy2 = false;
 					reset = false;
 					highscore = false;
@@ -523,7 +523,7 @@ public class ClickerGame : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("Yeets") < price7)
 					{
-						menum = false;
+						menu = false;
 						reset = false;
 						highscore = false;
 					}
