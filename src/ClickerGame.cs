@@ -370,7 +370,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 			
-			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-  -(-45),200,100), "<b><color=white><size=40>+10 YPS</size></color></b>"))
+			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-45,200,100), "<b><color=white><size=40>+10 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price3)
 				{
@@ -387,7 +387,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-145),200,100), "<b><color=white><size=40>+5 YPS</size></color></b>"))
+			if (buy && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-145,200,100), "<b><color=white><size=40>+5 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price2)
 				{
@@ -406,7 +406,7 @@ public class ClickerGame : MonoBehaviour
 
 			if (buy)
 			{
-				if (GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-245),200,100), "<b><color=white><size=40>+1 YPS</size></color></b>"))
+				if (GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-245,200,100), "<b><color=white><size=40>+1 YPS</size></color></b>"))
 				{
 					if (PlayerPrefs.GetInt("Yeets") < price)
 					{
@@ -424,9 +424,9 @@ public class ClickerGame : MonoBehaviour
 				
 				GUI.Label(new Rect(Screen.width/2-200, Screen.height/2-285, 400, 0), "<b><color=white><size=60>Shop</size></color></b>", myStyle);
 				
-				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -(-245),400,200), string.Empty+price, style);
-				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -(-145),400,200), string.Empty+price2, style);
-				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -(-45),400,200), string.Empty+price3, style);
+				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2-245,400,200), string.Empty+price, style);
+				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2-145,400,200), string.Empty+price2, style);
+				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2-45,400,200), string.Empty+price3, style);
 				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -55,400,200), string.Empty+price4, style);
 				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -155,400,200), string.Empty+price5, style);
 				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -255,400,200), string.Empty+price6, style);
@@ -483,7 +483,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 			
-			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-  -(-45) ,200,100), "<b><color=white><size=30>+10000 YPS</size></color></b>"))
+			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-45 ,200,100), "<b><color=white><size=30>+10000 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price9)
 				{
@@ -500,7 +500,7 @@ public class ClickerGame : MonoBehaviour
 				}
 			}
 
-			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-145) ,200,100), "<b><color=white><size=30>+5000 YPS</size></color></b>"))
+			if (buy2 && GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-145 ,200,100), "<b><color=white><size=30>+5000 YPS</size></color></b>"))
 			{
 				if (PlayerPrefs.GetInt("Yeets") < price8)
 				{
@@ -519,7 +519,7 @@ public class ClickerGame : MonoBehaviour
 
 			if (buy2)
 			{
-				if (GUI.Button(new Rect(Screen.width/2-100,Screen.height/2- -(-245),200,100), "<b><color=white><size=30>+1000 YPS</size></color></b>"))
+				if (GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-245,200,100), "<b><color=white><size=30>+1000 YPS</size></color></b>"))
 				{
 					if (PlayerPrefs.GetInt("Yeets") < price7)
 					{
@@ -537,9 +537,9 @@ public class ClickerGame : MonoBehaviour
 				
 				GUI.Label(new Rect(Screen.width/2-200, Screen.height/2-285, 400, 0), "<b><color=white><size=60>Shop</size></color></b>", myStyle);
 				
-				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -(-245),400,200), string.Empty+price7, style);
-				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -(-145),400,200), string.Empty+price8, style);
-				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -(-45),400,200), string.Empty+price9, style);
+				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2-245,400,200), string.Empty+price7, style);
+				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2-145,400,200), string.Empty+price8, style);
+				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2-45,400,200), string.Empty+price9, style);
 				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -55,400,200), string.Empty+price10, style);
 				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -155,400,200), string.Empty+price11, style);
 				GUI.Label(new Rect(Screen.width/2-100,Screen.height/2- -255,400,200), string.Empty+price12, style);
